@@ -1,0 +1,9 @@
+using System;
+
+namespace DortaNex.Module.About
+{
+    public interface IAboutFacade
+    {
+        Version GetAssemblyVersion();
+    }
+}
