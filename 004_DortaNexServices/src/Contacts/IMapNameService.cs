@@ -1,0 +1,7 @@
+namespace DortaNex.Services.Contacts
+{
+    public interface IMapNameService
+    {
+        string GetMapName(string mapFileName);
+    }
+}
