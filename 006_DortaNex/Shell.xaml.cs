@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace DortaNex
+{
+    public partial class Shell : Window
+    {
+        public Shell()
+        {
+            InitializeComponent();
+        }
+    }
+}
