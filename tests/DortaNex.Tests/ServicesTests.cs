@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using DortaNex.Foundation;
+using DortaNex.Services;
+using DortaNex.Services.Contacts;
+using Ninject;
+using Xunit;
+
+namespace DortaNex.Tests
+{
+    public class ServicesTests
+    {
+        private static IKernel Services()
+        {
+            IKernel kernel = new StandardKernel();
+            new ServiceModule(kernel).Initialize();
+            return kernel;
+        }
+
+        [Fact]
+        public async Task FindTeleAsyncListsTeleportCellsWithTheirTypes()
+        {
+            string map = Path.Combine(TestFiles.NewFolder(), "100.dat");
+            File.WriteAllBytes(map, TestFiles.MapBytes(4, 3, (1, 2, 12002), (3, 0, 12000), (0, 1, 1)));
+            var finder = Services().Get<IMapTeleFinder>();
+
+            IEnumerable<MapTele> teleports = await finder.FindTeleAsync(map);
+
+            Assert.Equal(
+                new[] { (MapTeleType.DownStair, 3, 0), (MapTeleType.None, 0, 1), (MapTeleType.UpStair, 1, 2) },
+                teleports.Select(teleport => (teleport.Type, (int)teleport.X, (int)teleport.Y)));
+            Assert.Empty(await finder.FindTeleAsync(map + ".missing"));
+        }
+
+        [Fact]
+        public void GetMapNameLooksUpTheMapFileNumber()
+        {
+            File.WriteAllText("mapName.json", "{ \"100\": \"Town\", \"101\": \" \" }");
+            var mapNameService = Services().Get<IMapNameService>();
+
+            Assert.Equal("Town", mapNameService.GetMapName("map/1/100.dat"));
+            Assert.Equal("", mapNameService.GetMapName(" "));
+            Assert.Equal("", mapNameService.GetMapName("map/1/101.dat"));
+            Assert.Equal("", mapNameService.GetMapName("map/1/999.dat"));
+        }
+
+        [Fact]
+        public void FileMonitorReportsSubfolderChangesAndRefusesAnUnknownUnhook()
+        {
+            string root = TestFiles.NewFolder();
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(root, "sub")).FullName, "1.dat");
+            File.WriteAllText(file, "a");
+            var changed = new TaskCompletionSource<string>();
+
+            using (var fileMonitor = new FileMonitor())
+            {
+                fileMonitor.Hook(root, "*.dat", path => changed.TrySetResult(path));
+                File.AppendAllText(file, "b");
+
+                Assert.True(changed.Task.Wait(TestFiles.Timeout));
+                Assert.Equal(file, changed.Task.Result);
+                Assert.Throws<KeyNotFoundException>(() => fileMonitor.Unhook(Path.Combine(root, "sub")));
+            }
+        }
+    }
+}
