@@ -26,7 +26,7 @@ namespace DortaNex.Tests
         private string PuzzleDirectory => Path.Combine(_root, "map", "1");
 
         [Fact]
-        public void ChangedMapRaisesItsTeleportsUntilTheLastHandlerLeaves()
+        public async Task ChangedMapRaisesItsTeleportsUntilTheLastHandlerLeaves()
         {
             string map = Path.Combine(Directory.CreateDirectory(PuzzleDirectory).FullName, "100.dat");
             byte[] bytes = TestFiles.MapBytes(2, 2, (1, 1, 12002));
@@ -42,8 +42,8 @@ namespace DortaNex.Tests
                 stream.Write(bytes, 0, bytes.Length);
             }
 
-            Assert.True(received.Task.Wait(TestFiles.Timeout));
-            MapTele teleport = Assert.Single(received.Task.Result);
+            Assert.Same(received.Task, await Task.WhenAny(received.Task, Task.Delay(TestFiles.Timeout)));
+            MapTele teleport = Assert.Single(await received.Task);
             Assert.Equal((MapTeleType.UpStair, 1, 1), (teleport.Type, (int)teleport.X, (int)teleport.Y));
 
             facade.MapTeleportsChanged -= handler;

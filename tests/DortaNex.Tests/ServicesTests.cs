@@ -47,7 +47,7 @@ namespace DortaNex.Tests
         }
 
         [Fact]
-        public void FileMonitorReportsSubfolderChangesAndRefusesAnUnknownUnhook()
+        public async Task FileMonitorReportsSubfolderChangesAndRefusesAnUnknownUnhook()
         {
             string root = TestFiles.NewFolder();
             string file = Path.Combine(Directory.CreateDirectory(Path.Combine(root, "sub")).FullName, "1.dat");
@@ -59,8 +59,8 @@ namespace DortaNex.Tests
                 fileMonitor.Hook(root, "*.dat", path => changed.TrySetResult(path));
                 File.AppendAllText(file, "b");
 
-                Assert.True(changed.Task.Wait(TestFiles.Timeout));
-                Assert.Equal(file, changed.Task.Result);
+                Assert.Same(changed.Task, await Task.WhenAny(changed.Task, Task.Delay(TestFiles.Timeout)));
+                Assert.Equal(file, await changed.Task);
                 Assert.Throws<KeyNotFoundException>(() => fileMonitor.Unhook(Path.Combine(root, "sub")));
             }
         }
