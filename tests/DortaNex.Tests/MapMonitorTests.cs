@@ -14,11 +14,10 @@ namespace DortaNex.Tests
     public class MapMonitorTests
     {
         private readonly string _root = TestFiles.NewFolder();
-        private readonly IKernel _kernel = new StandardKernel();
+        private readonly IKernel _kernel = ServicesTests.Services();
 
         public MapMonitorTests()
         {
-            new ServiceModule(_kernel).Initialize();
             _kernel.Bind<IMapMonitorFacade>().To<MapMonitorFacade>().InSingletonScope();
             ((PersistentSettingsProvider)_kernel.Get<IPersistentSettingsProvider>()).CgRootDirectory = _root;
         }

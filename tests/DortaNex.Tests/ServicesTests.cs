@@ -12,7 +12,7 @@ namespace DortaNex.Tests
 {
     public class ServicesTests
     {
-        private static IKernel Services()
+        internal static IKernel Services()
         {
             IKernel kernel = new StandardKernel();
             new ServiceModule(kernel).Initialize();
