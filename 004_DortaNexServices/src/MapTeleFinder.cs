@@ -126,7 +126,15 @@ namespace DortaNex.Services
             {
                 Trace.WriteLine(e);
 
-                // Only IOException yields an empty result; other failures propagate to the caller.
+                // Of the read's failures, only IOException yields an empty result; others propagate
+                // to the caller.
+                return result;
+            }
+
+            // A map still being written may be shorter than its header and three layers; it yields
+            // an empty result too.
+            if (allBytes.Length < 20)
+            {
                 return result;
             }
 
@@ -136,6 +144,10 @@ namespace DortaNex.Services
             var h = BitConverter.ToInt32(allBytes, 16);
             // a is one layer's size in bytes. With w = 4 and h = 3, a = 24.
             var a = w * h * 2;
+            if (allBytes.Length < 20 + 3 * a)
+            {
+                return result;
+            }
 
             foreach (var j in Enumerable.Range(0, h))
             {

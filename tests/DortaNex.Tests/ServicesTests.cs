@@ -32,6 +32,12 @@ namespace DortaNex.Tests
                 new[] { (MapTeleType.DownStair, 3, 0), (MapTeleType.None, 0, 1), (MapTeleType.UpStair, 1, 2) },
                 teleports.Select(teleport => (teleport.Type, (int)teleport.X, (int)teleport.Y)));
             Assert.Empty(await finder.FindTeleAsync(map + ".missing"));
+
+            // A map still being written is shorter than its header or layers imply.
+            File.WriteAllBytes(map, TestFiles.MapBytes(4, 3, (1, 2, 12002)).Take(60).ToArray());
+            Assert.Empty(await finder.FindTeleAsync(map));
+            File.WriteAllBytes(map, new byte[10]);
+            Assert.Empty(await finder.FindTeleAsync(map));
         }
 
         [Fact]
