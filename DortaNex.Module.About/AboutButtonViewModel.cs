@@ -11,7 +11,7 @@ namespace DortaNex.Module.About
         /// will not line up.
         /// </summary>
         public AboutButtonViewModel(IRegionManager regionManager)
-            : base(regionManager, Resources.Header, "AboutView")
+            : base(regionManager, Resources.Header, NavigationKey.AboutView)
         {
         }
     }

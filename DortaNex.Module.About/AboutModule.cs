@@ -7,7 +7,7 @@ namespace DortaNex.Module.About
     public class AboutModule : ButtonNavigationModuleBase<AboutButtonViewModel, AboutView>
     {
         public AboutModule(IRegionManager regionManager, IKernel kernel)
-            : base(regionManager, kernel, "AboutView")
+            : base(regionManager, kernel, NavigationKey.AboutView)
         {
         }
 

@@ -11,7 +11,7 @@ namespace DortaNex.Module.MapMonitor
     public class MapMonitorButtonViewModel : ButtonViewModelBase
     {
         public MapMonitorButtonViewModel(IRegionManager regionManager)
-            : base(regionManager, Resources.Header, "MonitorView")
+            : base(regionManager, Resources.Header, NavigationKey.MonitorView)
         {
         }
     }

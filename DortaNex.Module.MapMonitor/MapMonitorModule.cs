@@ -7,7 +7,7 @@ namespace DortaNex.Module.MapMonitor
     public class MapMonitorModule : ButtonNavigationModuleBase<MapMonitorButtonViewModel, MapMonitorView>
     {
         public MapMonitorModule(IRegionManager regionManager, IKernel kernel)
-            : base(regionManager, kernel, "MonitorView")
+            : base(regionManager, kernel, NavigationKey.MonitorView)
         {
         }
 
