@@ -50,7 +50,7 @@ namespace DortaNex.Module.MapMonitor
 
         private void HookMonitor()
         {
-            string dataPath = GetCgPuzzleDirectory();
+            string dataPath = GetCgMapDirectory();
 
             // The callback may run off the UI thread, so subscribers must marshal the results
             // themselves.
@@ -75,14 +75,14 @@ namespace DortaNex.Module.MapMonitor
             });
         }
 
-        private string GetCgPuzzleDirectory()
+        private string GetCgMapDirectory()
         {
-            return Path.Combine(_persistentSettingsProvider.CgPuzzleDirectory);
+            return Path.Combine(_persistentSettingsProvider.CgMapDirectory);
         }
 
         private void UnhookMonitor()
         {
-            string dataPath = GetCgPuzzleDirectory();
+            string dataPath = GetCgMapDirectory();
             _fileMonitor.Unhook(dataPath);
         }
     }

@@ -38,7 +38,7 @@ namespace DortaNex.Services
         /// <summary>
         /// Throws if CgRootDirectory is still null.
         /// </summary>
-        public string CgPuzzleDirectory => Path.Combine(CgRootDirectory, "map", "1");
+        public string CgMapDirectory => Path.Combine(CgRootDirectory, "map", "1");
 
         public TimeSpan FindMapLargestPeriod => TimeSpan.FromHours(8);
 

@@ -8,7 +8,7 @@ namespace DortaNex.Services.Contacts
         /// <summary>
         /// The game's map folder, &lt;CgRootDirectory&gt;/map/1.
         /// </summary>
-        string CgPuzzleDirectory { get; }
+        string CgMapDirectory { get; }
 
         /// <summary>
         /// Map changes closer together than this are dropped.

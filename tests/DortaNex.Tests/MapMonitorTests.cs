@@ -22,12 +22,12 @@ namespace DortaNex.Tests
             ((PersistentSettingsProvider)_kernel.Get<IPersistentSettingsProvider>()).CgRootDirectory = _root;
         }
 
-        private string PuzzleDirectory => Path.Combine(_root, "map", "1");
+        private string MapDirectory => Path.Combine(_root, "map", "1");
 
         [Fact]
         public async Task ChangedMapRaisesItsTeleportsUntilTheLastHandlerLeaves()
         {
-            string map = Path.Combine(Directory.CreateDirectory(PuzzleDirectory).FullName, "100.dat");
+            string map = Path.Combine(Directory.CreateDirectory(MapDirectory).FullName, "100.dat");
             byte[] bytes = TestFiles.MapBytes(2, 2, (1, 1, 12002));
             File.WriteAllBytes(map, bytes);
             var facade = _kernel.Get<IMapMonitorFacade>();
@@ -46,7 +46,7 @@ namespace DortaNex.Tests
             Assert.Equal((MapTeleType.UpStair, 1, 1), (teleport.Type, (int)teleport.X, (int)teleport.Y));
 
             facade.MapTeleportsChanged -= handler;
-            Assert.Throws<KeyNotFoundException>(() => _kernel.Get<IFileMonitor>().Unhook(PuzzleDirectory));
+            Assert.Throws<KeyNotFoundException>(() => _kernel.Get<IFileMonitor>().Unhook(MapDirectory));
         }
 
         [Fact]
@@ -72,9 +72,9 @@ namespace DortaNex.Tests
 
             Assert.True(viewModel.IsNavigationTarget(null));
             viewModel.OnNavigatedTo(null);
-            Assert.Equal(PuzzleDirectory, fileMonitor.Hooked);
+            Assert.Equal(MapDirectory, fileMonitor.Hooked);
             viewModel.OnNavigatedFrom(null);
-            Assert.Equal(PuzzleDirectory, fileMonitor.Unhooked);
+            Assert.Equal(MapDirectory, fileMonitor.Unhooked);
         }
 
         private class RecordingFileMonitor : IFileMonitor
