@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using DortaNex.Foundation;
 using DortaNex.Services.Contacts;
 
@@ -77,7 +76,7 @@ namespace DortaNex.Module.MapMonitor
 
         private string GetCgMapDirectory()
         {
-            return Path.Combine(_persistentSettingsProvider.CgMapDirectory);
+            return _persistentSettingsProvider.CgMapDirectory;
         }
 
         private void UnhookMonitor()
