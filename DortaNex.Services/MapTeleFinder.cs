@@ -142,9 +142,9 @@ namespace DortaNex.Services
             // byte 20, each w * h cells long.
             var w = BitConverter.ToInt32(allBytes, 12);
             var h = BitConverter.ToInt32(allBytes, 16);
-            // a is one layer's size in bytes. With w = 4 and h = 3, a = 24.
-            var a = w * h * 2;
-            if (allBytes.Length < 20 + 3 * a)
+            // One layer's size in bytes. With w = 4 and h = 3, layerSize = 24.
+            var layerSize = w * h * 2;
+            if (allBytes.Length < 20 + 3 * layerSize)
             {
                 return result;
             }
@@ -153,13 +153,14 @@ namespace DortaNex.Services
             {
                 foreach (var i in Enumerable.Range(0, w))
                 {
-                    // Cell (i, j) in the third layer: 20 + 2 * (i + j * w) + 2a. For (1, 2) with w
-                    // = 4, a = 24: (9 + 24 + 10) * 2 = 86. Only its first byte is compared.
-                    var offset = (i + j * w + a + 10) * 2;
+                    // Cell (i, j) in the third layer: 20 + 2 * (i + j * w) + 2 * layerSize. For
+                    // (1, 2) with w = 4, layerSize = 24: (9 + 24 + 10) * 2 = 86. Only its first
+                    // byte is compared.
+                    var offset = (i + j * w + layerSize + 10) * 2;
                     if (allBytes[offset] == 3)
                     {
-                        // Subtracting a moves to the same cell one layer back: 86 - 24 = 62.
-                        var dungeonId = BitConverter.ToUInt16(allBytes, offset - a);
+                        // Subtracting layerSize moves to the same cell one layer back: 86 - 24 = 62.
+                        var dungeonId = BitConverter.ToUInt16(allBytes, offset - layerSize);
 
                         // Coordinates are stored as ushort.
                         result.Add(new MapTele(_stairs.TryGetValue(dungeonId, out var type) ? type : MapTeleType.None, (ushort)i, (ushort)j));
