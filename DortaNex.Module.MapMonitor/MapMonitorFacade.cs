@@ -49,11 +49,9 @@ namespace DortaNex.Module.MapMonitor
 
         private void HookMonitor()
         {
-            string dataPath = GetCgMapDirectory();
-
             // The callback may run off the UI thread, so subscribers must marshal the results
             // themselves.
-            _fileMonitor.Hook(dataPath, "*.dat", async map =>
+            _fileMonitor.Hook(GetCgMapDirectory(), "*.dat", async map =>
             {
                 // Changes inside the period are dropped, not deferred. _lastCheckedTime starts at
                 // DateTime.MinValue, so the first change is always searched.
@@ -81,8 +79,7 @@ namespace DortaNex.Module.MapMonitor
 
         private void UnhookMonitor()
         {
-            string dataPath = GetCgMapDirectory();
-            _fileMonitor.Unhook(dataPath);
+            _fileMonitor.Unhook(GetCgMapDirectory());
         }
     }
 }
